@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using AudioConnect.Analytics;
+using AudioConnect.Utils;
+
+namespace AudioConnect.Priority
+{
+    /// <summary>
+    /// Raises both this process and the main process to High priority class for playback, and puts
+    /// both back to Normal afterwards.
+    /// </summary>
+    public class ProcessPrioritizer
+    {
+        private readonly int _mainProcessId;
+
+        public ProcessPrioritizer(int mainProcessId)
+        {
+            _mainProcessId = mainProcessId;
+        }
+
+        public void Start()
+        {
+            SetPriorities(ProcessPriorityClass.High);
+        }
+
+        public void Stop()
+        {
+            SetPriorities(ProcessPriorityClass.Normal);
+        }
+
+        private void SetPriorities(ProcessPriorityClass priority)
+        {
+            var processes = GetProcesses();
+            foreach (var process in processes)
+            {
+                SetPriority(process, priority);
+            }
+        }
+
+        /// <summary>
+        /// The processes are yielded lazily, so the current process is always changed before the
+        /// main process is looked up.
+        /// </summary>
+        private IEnumerable<Process> GetProcesses()
+        {
+            yield return Process.GetCurrentProcess();
+            // GetProcessById throws when the main process has already exited. That exception is
+            // raised while enumerating, outside SetPriority's try block, so it reaches the caller.
+            yield return Process.GetProcessById(_mainProcessId);
+        }
+
+        private static void SetPriority(Process process, ProcessPriorityClass priority)
+        {
+            try
+            {
+                // Reading PriorityClass for the log line can throw too, for example on access
+                // denied. The shared catch then reports it, and the priority is left as it was.
+                Logger.Info($"Changing process {process.ProcessName} priority from {process.PriorityClass} to {priority}");
+                process.PriorityClass = priority;
+            }
+            catch (Exception e)
+            {
+                AudioConnect.Analytics.Analytics.SendEvent("session", "can't change the process' priority", e.Message);
+                AudioConnect.Analytics.Analytics.SendException(e);
+            }
+        }
+    }
+}
