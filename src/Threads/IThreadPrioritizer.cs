@@ -1,0 +1,8 @@
+namespace AudioConnect.Threads
+{
+    public interface IThreadPrioritizer
+    {
+        void StartPrioritization();
+        void StopPrioritization();
+    }
+}
