@@ -33,8 +33,8 @@ namespace NAudio.CoreAudioApi
                 lock (client)
                 {
                     var newLines = ReadLines();
-                    foreach (var line in lines.Except(newLines)) client.OnDeviceRemoved(new MMDevice(line).ID);
-                    foreach (var line in newLines.Except(lines)) client.OnDeviceAdded(new MMDevice(line).ID);
+                    foreach (var line in lines.Except(newLines)) client.OnDeviceRemoved(IdOf(line));
+                    foreach (var line in newLines.Except(lines)) client.OnDeviceAdded(IdOf(line));
                     lines = newLines;
                 }
             }, null, PollMilliseconds, PollMilliseconds);
@@ -59,6 +59,11 @@ namespace NAudio.CoreAudioApi
             return ReadLines().Select(t => new MMDevice(t))
                 .Where(t => dataFlow == DataFlow.All || t.DataFlow == dataFlow)
                 .ToList();
+        }
+
+        private static string IdOf(string line)
+        {
+            return line.Split(';')[0].Trim();
         }
 
         private static string[] ReadLines()
