@@ -93,8 +93,8 @@ namespace AudioConnect.Startup
 
         private static string CreateLaunchCommand(string processPath, string arguments = null)
         {
-            // The path is quoted only when arguments follow. A bare path is stored without quotes.
-            return string.IsNullOrWhiteSpace(arguments) ? processPath : $"\"{processPath}\" {arguments}";
+            // The path is always quoted, so a path with spaces can't be read as a shorter one.
+            return string.IsNullOrWhiteSpace(arguments) ? $"\"{processPath}\"" : $"\"{processPath}\" {arguments}";
         }
     }
 }

@@ -24,12 +24,14 @@ namespace AudioConnect.Tests.Ipc.Startup
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RunKey).Dispose();
             using (new IpcWindowsStartupService(_receiveBus, _sendBus).Start(ImmediateScheduler.Instance).Subscribe())
             {
+                // The path has spaces, so it is quoted even with no arguments after it.
+                _receiveBus.Send(new IpcJvmMessage {EnableWindowsStartup = new IpcEnableWindowsStartupMessage {Path = AppPath}});
+                Assert.Equal(new IpcWindowsStartupResponseMessage {IsStarting = true}, Request());
+                Assert.Equal($"\"{AppPath}\"", RunValue());
+
                 _receiveBus.Send(new IpcJvmMessage {EnableWindowsStartup = new IpcEnableWindowsStartupMessage {Path = AppPath, StartMinimized = true}});
                 Assert.Equal(new IpcWindowsStartupResponseMessage {IsStarting = true, IsStartingMinimized = true}, Request());
-                using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RunKey))
-                {
-                    Assert.Equal($"\"{AppPath}\" --minimized", key.GetValue(StartupConstants.WindowsStartupRegistryName));
-                }
+                Assert.Equal($"\"{AppPath}\" --minimized", RunValue());
 
                 _receiveBus.Send(new IpcJvmMessage {DisableWindowsStartup = new IpcDisableWindowsStartupMessage {Path = AppPath}});
                 Assert.Equal(new IpcWindowsStartupResponseMessage(), Request());
@@ -37,6 +39,14 @@ namespace AudioConnect.Tests.Ipc.Startup
                 // Disabling again fails in the registry; that is reported and the service goes on.
                 _receiveBus.Send(new IpcJvmMessage {DisableWindowsStartup = new IpcDisableWindowsStartupMessage {Path = AppPath}});
                 Assert.Equal(new IpcWindowsStartupResponseMessage(), Request());
+            }
+        }
+
+        private static object RunValue()
+        {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RunKey))
+            {
+                return key.GetValue(StartupConstants.WindowsStartupRegistryName);
             }
         }
 
