@@ -34,7 +34,7 @@ namespace AudioConnect.Priority
             var processes = GetProcesses();
             foreach (var process in processes)
             {
-                SetPriority(process, priority);
+                using (process) SetPriority(process, priority);
             }
         }
 
@@ -45,9 +45,20 @@ namespace AudioConnect.Priority
         private IEnumerable<Process> GetProcesses()
         {
             yield return Process.GetCurrentProcess();
-            // GetProcessById throws when the main process has already exited. That exception is
-            // raised while enumerating, outside SetPriority's try block, so it reaches the caller.
-            yield return Process.GetProcessById(_mainProcessId);
+            // GetProcessById throws when the main process has already exited. That is reported the
+            // same way as a failed change, and only the current process is changed.
+            Process mainProcess;
+            try
+            {
+                mainProcess = Process.GetProcessById(_mainProcessId);
+            }
+            catch (ArgumentException e)
+            {
+                AudioConnect.Analytics.Analytics.SendEvent("session", "can't change the process' priority", e.Message);
+                AudioConnect.Analytics.Analytics.SendException(e);
+                yield break;
+            }
+            yield return mainProcess;
         }
 
         private static void SetPriority(Process process, ProcessPriorityClass priority)
