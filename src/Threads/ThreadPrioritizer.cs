@@ -16,7 +16,7 @@ namespace AudioConnect.Threads
 
         private IntPtr? _taskHandle;
 
-        [DllImport("Avrt.dll", EntryPoint = "AvSetMmThreadCharacteristics")]
+        [DllImport("Avrt.dll", EntryPoint = "AvSetMmThreadCharacteristics", SetLastError = true)]
         private static extern IntPtr AvSetMmThreadCharacteristics(string taskName, ref uint taskIndex);
 
         [DllImport("Avrt.dll", EntryPoint = "AvRevertMmThreadCharacteristics")]
@@ -85,7 +85,7 @@ namespace AudioConnect.Threads
 
         private string FindError()
         {
-            var error = GetLastError().ToInt32();
+            var error = Marshal.GetLastWin32Error();
             return _errorCodes.TryGetValue(error, out var value) ? value : $"Unknown error: {error}";
         }
     }
