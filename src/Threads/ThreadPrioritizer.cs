@@ -22,9 +22,6 @@ namespace AudioConnect.Threads
         [DllImport("Avrt.dll", EntryPoint = "AvRevertMmThreadCharacteristics")]
         private static extern bool AvRevertMmThreadCharacteristics(IntPtr avrtHandle);
 
-        [DllImport("Kernel32.dll", EntryPoint = "GetLastError")]
-        private static extern IntPtr GetLastError();
-
         /// <summary>
         /// Only these three codes get a name. Any other code is reported by its number.
         /// </summary>
