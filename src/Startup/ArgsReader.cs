@@ -33,16 +33,15 @@ namespace AudioConnect.Startup
 
         private static string ReadString(string[] args, string argName)
         {
-            var del = Find(args, argName);
-            return del?.Value;
+            return Find(args, argName)?.Value;
         }
 
-        private static int ReadRequiredInt(string[] strings, string argName)
+        private static int ReadRequiredInt(string[] args, string argName)
         {
-            var del = Find(strings, argName);
-            if (del == null) throw new InvalidOperationException("Missing arg " + argName);
+            var arg = Find(args, argName);
+            if (arg == null) throw new InvalidOperationException("Missing arg " + argName);
 
-            var kvp = del.Value;
+            var kvp = arg.Value;
 
             try
             {
@@ -56,11 +55,11 @@ namespace AudioConnect.Startup
             }
         }
 
-        private static KeyValuePair<string, string>? Find(string[] strings, string argName)
+        private static KeyValuePair<string, string>? Find(string[] args, string argName)
         {
             // The match is by prefix and the first hit wins. If one argument's name began with
             // another's, the wrong argument would be taken.
-            var arg = strings.FirstOrDefault(t => t.StartsWith(argName));
+            var arg = args.FirstOrDefault(t => t.StartsWith(argName));
             if (arg == null) return null;
 
             var splits = arg.Split(new[] {"="}, StringSplitOptions.None);
