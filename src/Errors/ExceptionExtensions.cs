@@ -43,12 +43,12 @@ namespace AudioConnect.Errors
         /// </summary>
         public static IReadOnlyCollection<Exception> GetSelfAndInnerExceptions(this Exception exception)
         {
-            var tmp = exception;
-            var result = new List<Exception> {tmp};
-            while (tmp.InnerException != null)
+            var current = exception;
+            var result = new List<Exception> {current};
+            while (current.InnerException != null)
             {
-                tmp = tmp.InnerException;
-                result.Add(tmp);
+                current = current.InnerException;
+                result.Add(current);
             }
 
             return result;
