@@ -104,11 +104,11 @@ namespace AudioConnect.Devices
             }
         }
 
-        private string GetDefaultAudioDeviceOrNull(DataFlow dataFlow, Role multimedia)
+        private string GetDefaultAudioDeviceOrNull(DataFlow dataFlow, Role role)
         {
             try
             {
-                return _enumerator.GetDefaultAudioEndpoint(dataFlow, multimedia).ID;
+                return _enumerator.GetDefaultAudioEndpoint(dataFlow, role).ID;
             }
             catch (Exception e)
             {
