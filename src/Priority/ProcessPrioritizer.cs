@@ -31,8 +31,7 @@ namespace AudioConnect.Priority
 
         private void SetPriorities(ProcessPriorityClass priority)
         {
-            var processes = GetProcesses();
-            foreach (var process in processes)
+            foreach (var process in GetProcesses())
             {
                 using (process) SetPriority(process, priority);
             }
