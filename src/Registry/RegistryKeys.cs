@@ -5,11 +5,11 @@ namespace AudioConnect.Registry
     /// </summary>
     public static class RegistryKeys
     {
-        private const string RegistryKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+        private const string RunKeyPath = @"Software\Microsoft\Windows\CurrentVersion\Run";
         
         public static RegistryKeyAccessor GetStartupKey()
         {
-            return new RegistryKeyAccessor(RegistryKeyScope.User, RegistryKey);
+            return new RegistryKeyAccessor(RegistryKeyScope.User, RunKeyPath);
         }
     }
 }
